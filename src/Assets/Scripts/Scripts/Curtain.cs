@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class Curtain : MonoBehaviour
+{
+    public int state;
+    public Animator _anim;
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (state >= 3)
+        {
+            state = 1;
+        }
+        _anim.SetInteger("State", state);
+    }
+}
