@@ -15,10 +15,10 @@ public class Pause : MonoBehaviour
     }
     public void pause()
     {
-
+        Time.timeScale = 0f;
     }
     public void resume()
     {
-
+        Time.timeScale = 1f;
     }
 }
