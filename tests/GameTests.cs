@@ -93,7 +93,7 @@ public class GameTests
     }
 
     [Fact]
-    public void FinishingTheDaySavesItAndENextDayHasLessTime()
+    public void FinishingTheDaySavesItAndELoadsTheNextDayWithLessTime()
     {
         string[] screen = Play(FourQuests.Concat(new[] { "look Bag", "press E", "walk End", "press E", "wait 1" }).ToArray());
         Assert.Contains("End panel state 1\nMessage says \"Congratulations, you didn't get fired.\"", screen[10]);
